@@ -110,6 +110,7 @@ namespace SydaTia.Game
 
                     //动作转换为死亡
                     m_ActionMgr.ChangeAction(ActionType.Death);
+                    break;
                 }
             }
         }

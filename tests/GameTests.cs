@@ -36,9 +36,9 @@ public class GameTests
     {
         var gold = DataClassHandler<GameData>.data.GetUnClearData();
         int before = gold.m_GoldNum;
-        var ctrl = Program.StartLevel(new[] { "Player:Player:0,0,0", "Food:Coin:1,0,0", "Food:Coin:0,0,1.5", "Enemy:Enemy:10,0,0", "Food:Coin:10,0,1", "Food:Coin:20,0,2" });
+        var ctrl = Program.StartLevel(new[] { "Player:Player:0,0,0", "Player:Player:0,0,3", "Food:Coin:1,0,0", "Food:Coin:0,0,1.5", "Enemy:Enemy:10,0,0", "Food:Coin:10,0,1", "Food:Coin:20,0,2" });
         Program.Frames(ctrl, 64);
-        Assert.Equal(2, ctrl.m_Players.Single().Playerinfo.m_Coin);
+        Assert.Equal(2, ctrl.m_Players.Sum(player => player.Playerinfo.m_Coin));
         Assert.Equal(before + 2, gold.m_GoldNum);
         Assert.Single(ctrl.CoinManager);
         Assert.Equal(new Vector3(20, 0, 2), Coin().transform.position);
