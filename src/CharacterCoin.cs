@@ -64,15 +64,15 @@ namespace SydaTia.Game
         private void Check()
         {
             //金币吃鸡检测
-            Collider[] collider2Ds = Physics.OverlapSphere(m_Root.transform.position, 2f, 1 << LayerMask.NameToLayer("Player"));
+            Collider[] colliders = Physics.OverlapSphere(m_Root.transform.position, 2f, 1 << LayerMask.NameToLayer("Player"));
 
-            for (int i = 0; i < collider2Ds.Length; i++)
+            for (int i = 0; i < colliders.Length; i++)
             {
                 // Skips the coin's own collider in case it sits on the same layer.
-                if (collider2Ds[i].gameObject != m_Root)
+                if (colliders[i].gameObject != m_Root)
                 {
                     //检测物体是否为主角
-                    if (collider2Ds[i].tag == "Player")
+                    if (colliders[i].tag == "Player")
                     {
                         Debug.Log("主角吃掉");
 
@@ -82,7 +82,7 @@ namespace SydaTia.Game
                         GameCtrl.S.DestroyOBJ(m_Root); //销毁自身
                         // The per-player count is kept separately from the saved gold total, so
                         // level clear can read it.
-                        GameCtrl.S.GetCharacterPlayer_col(collider2Ds[i]).Playerinfo.m_Coin += 1;  //给主角金币赋值, 为了清除关卡时获取金币数量
+                        GameCtrl.S.GetCharacterPlayer_col(colliders[i]).Playerinfo.m_Coin += 1;  //给主角金币赋值, 为了清除关卡时获取金币数量
 
                         // The effect follows m_Root's transform, which was handed to DestroyOBJ on
                         // an earlier line.
@@ -99,7 +99,7 @@ namespace SydaTia.Game
                     
                     );
                     }
-                    else if (collider2Ds[i].tag == "Enemy")
+                    else if (colliders[i].tag == "Enemy")
                     {
                         Debug.Log("敌人吃掉");
                         //被敌人吃的时候，销毁金币
