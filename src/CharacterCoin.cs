@@ -90,7 +90,7 @@ namespace SydaTia.Game
 
                         // The effect is recycled after 1, by the first argument of
                         // ProcessFunction.
-                        ProcessFunction enumerator = new ProcessFunction(1, delegate ()
+                        new ProcessFunction(1, delegate ()
                         {
 
                             GameObjectPoolMgr.S.Recycle(effect);//销毁特效
