@@ -10,7 +10,7 @@ namespace SydaTia.Game
     {
         public float cd_ctrltime;
 
-        public float cd_otherhecktime;
+        public float cd_otherchecktime;
 
         //构造方法
         public CharacterPro(float ctrltime, float otherchecktime)
@@ -25,10 +25,10 @@ namespace SydaTia.Game
 
             // Same spread, but floored at 2.5. For example, 2 gives 1.5 to 3.5, and results under
             // 2.5 become 2.5.
-            cd_otherhecktime = Random.Range(otherchecktime - 0.5f, otherchecktime + 1.5f);
-            if (cd_otherhecktime < 2.5f)
+            cd_otherchecktime = Random.Range(otherchecktime - 0.5f, otherchecktime + 1.5f);
+            if (cd_otherchecktime < 2.5f)
             {
-                cd_otherhecktime = 2.5f;
+                cd_otherchecktime = 2.5f;
             }
         }
     }

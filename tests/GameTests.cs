@@ -15,7 +15,7 @@ public class GameTests
     {
         var pros = Enumerable.Range(0, 300).Select(_ => new CharacterPro(0.8f, 2f)).ToList();
         Assert.Equal(0.5f, pros.Min(pro => pro.cd_ctrltime));
-        Assert.Equal(2.5f, pros.Min(pro => pro.cd_otherhecktime));
+        Assert.Equal(2.5f, pros.Min(pro => pro.cd_otherchecktime));
     }
 
     [Fact]
