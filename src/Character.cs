@@ -34,7 +34,7 @@ namespace SydaTia.Game
                 // bound, so the suffix is 1 to 4, appended to ModelID.
                 m_Root = (m_Data.ModelID + Random.Range(1, 5).ToString()).LoadRes(); //加载预制物
 
-                // This parent is temporary; line 66 reparents every character to m_Data.Parent.
+                // This parent is temporary; a later line reparents every character to m_Data.Parent.
                 m_Root.transform.SetParent(GameCtrl.S.GameWorldRoot.transform); //物体放到GameWorld中
             }
             else if (m_Type == CharacterType.Player || m_Type == CharacterType.Enemy)

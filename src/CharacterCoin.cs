@@ -44,7 +44,7 @@ namespace SydaTia.Game
                 case ActionResoult.Excute:
 
                     // Checks at most about once every 0.45 seconds rather than every frame.
-                    // LastTime starts at 0, so the first Excute checks at once.
+                    // LastTime starts at 0, so the first check comes 0.45 s in.
                     if (Time.time - LastTime >= 0.45f) //金币被吃冷却时间
                     {
                         Check();
